@@ -80,7 +80,7 @@ public class MonoBehaviour : Component {
 public static class Engine {
     internal const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
     static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-    static readonly List<KeyValuePair<IEnumerator, float>> routines = new List<KeyValuePair<IEnumerator, float>>();
+    static readonly List<(IEnumerator routine, float wait)> routines = new List<(IEnumerator, float)>();
 
     internal static void Add(MonoBehaviour behaviour) { behaviours.Add(behaviour); }
 
@@ -94,17 +94,15 @@ public static class Engine {
         foreach (var b in Live().Where(b => b.started)) Call(b, "Update");
         foreach (var r in routines.ToList()) {
             routines.Remove(r);
-            var wait = r.Value - Time.deltaTime;
-            if (wait > 0) routines.Add(new KeyValuePair<IEnumerator, float>(r.Key, wait));
-            else StartCoroutine(r.Key);
+            if (r.wait > Time.deltaTime) routines.Add((r.routine, r.wait - Time.deltaTime));
+            else StartCoroutine(r.routine);
         }
         foreach (var b in Live()) Call(b, "OnGUI");
         Input.EndFrame();
     }
 
     internal static void StartCoroutine(IEnumerator routine) {
-        if (routine.MoveNext())
-            routines.Add(new KeyValuePair<IEnumerator, float>(routine, (routine.Current as WaitForSeconds)?.seconds ?? 0));
+        if (routine.MoveNext()) routines.Add((routine, (routine.Current as WaitForSeconds)?.seconds ?? 0));
     }
 
     static List<MonoBehaviour> Live() => behaviours.Where(b => b.gameObject.activeInHierarchy).ToList();
@@ -175,9 +173,9 @@ public class Material { public Color color = Color.white; }
 
 public class Light : Component { public Color color = Color.white; }
 
+// A blank placeholder for the wheel's art.
 public class Texture2D {
-    public readonly int width, height;
-    public Texture2D(int width, int height) { this.width = width; this.height = height; }
+    public Texture2D(int width, int height) { }
 }
 
 public class AudioSource : Component {
@@ -190,11 +188,10 @@ public struct Matrix4x4 { public float turn; }
 
 public static class GUI {
     public static Matrix4x4 matrix;
-    // What the last DrawTexture drew, where and at what turn: the stand-in's screen.
-    public static Rect drawnRect;
+    // The turn that the last DrawTexture drew at: the stand-in's screen.
     public static float drawnTurn;
 
-    public static void DrawTexture(Rect position, Texture2D image) { drawnRect = position; drawnTurn = matrix.turn; }
+    public static void DrawTexture(Rect position, Texture2D image) { drawnTurn = matrix.turn; }
 }
 
 public static class GUIUtility {
