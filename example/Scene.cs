@@ -40,6 +40,7 @@ public class Scene {
         neon = Add<Light>("neon", car);
     }
 
+    // ModifiyeKontrol, which both scenes hold last, then the loaded scene's first frame (Awake, Start).
     void Kontrol(UIRoot root) {
         var kontrol = Add<ModifiyeKontrol>("ModifiyeKontrol");
         kontrol.Car = car;
