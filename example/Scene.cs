@@ -10,7 +10,7 @@ public class Scene {
     public readonly Light neon;
     public Arac arac;
     public MonoBehaviour wheel;
-    public c promo;
+    public Reklam promo;
     public SehirSecim maps;
     public Modifiye garage;
     GameObject ui;
@@ -68,7 +68,7 @@ public class Scene {
             wheel.direksiyonTexture = new Texture2D(256, 256);
             s.wheel = wheel;
         }
-        s.promo = s.Add<c>("reklam");
+        s.promo = s.Add<Reklam>("reklam");
         s.promo.panel = s.Add<UIPanel>("panel", s.promo.gameObject);
         s.buttonTargets = new[] { s.arac.gameObject, s.promo.gameObject };
         s.maps = s.Add<SehirSecim>("SehirSecim");

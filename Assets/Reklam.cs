@@ -1,6 +1,6 @@
 using UnityEngine;
 [System.Serializable]
-public class c : MonoBehaviour{
+public class Reklam : MonoBehaviour{
     public virtual void Start (){
         if(PlayerPrefs.GetInt("reklam") == 9) panel.gameObject.SetActive(false);
         else panel.gameObject.SetActive(true);
