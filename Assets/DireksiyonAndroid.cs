@@ -48,13 +48,10 @@ public class DireksiyonAndroid : MonoBehaviour{
         float parmakEgim;
         float eklenmeEgimi;
         if(direksiyonTutuluyor) {
-            var i = 0;
-            Touch[] dokunuslar = Input.touches;
-            for(var adet = dokunuslar.Length; i < adet; ++i) {
-                var elle = dokunuslar[i];
-                if(elle.fingerId == parmakId) {
-                    parmakKonum = elle.position;
-                    if(elle.phase == TouchPhase.Ended || elle.phase == TouchPhase.Canceled) direksiyonTutuluyor = false;
+            foreach(var dokunus in Input.touches) {
+                if(dokunus.fingerId == parmakId) {
+                    parmakKonum = dokunus.position;
+                    if(dokunus.phase == TouchPhase.Ended || dokunus.phase == TouchPhase.Canceled) direksiyonTutuluyor = false;
                 }
             }
             parmakEgim = Vector2.Angle(Vector2.up, (parmakKonum - direksiyonMerkez));
@@ -69,15 +66,12 @@ public class DireksiyonAndroid : MonoBehaviour{
             direksiyonEskiEgim = parmakEgim;
         }
         else {
-            var j = 0;
-            Touch[] yeniDokunuslar = Input.touches;
-            for(var yeniAdet = yeniDokunuslar.Length; j < yeniAdet; ++j) {
-                var parmakea = yeniDokunuslar[j];
-                if(parmakea.phase == TouchPhase.Began) {
-                    if(direksiyonKonum.Contains(new Vector2(parmakea.position.x,  Screen.height - parmakea.position.y))) {
+            foreach(var dokunus in Input.touches) {
+                if(dokunus.phase == TouchPhase.Began) {
+                    if(direksiyonKonum.Contains(new Vector2(dokunus.position.x,  Screen.height - dokunus.position.y))) {
                         direksiyonTutuluyor = true;
-                        direksiyonEskiEgim = Vector2.Angle(Vector2.up, (parmakea.position - direksiyonMerkez));
-                        parmakId = parmakea.fingerId;
+                        direksiyonEskiEgim = Vector2.Angle(Vector2.up, (dokunus.position - direksiyonMerkez));
+                        parmakId = dokunus.fingerId;
                     }
                 }
             }
