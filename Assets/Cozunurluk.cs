@@ -7,7 +7,7 @@ public class Cozunurluk : MonoBehaviour{
 
     public virtual void Start (){
         Cozunurluk.genislik = Screen.width;
-        Debug.Log(("genisilk " + Cozunurluk.genislik));
+        Debug.Log("genisilk " + Cozunurluk.genislik);
     }
 
     public virtual void Update (){

@@ -36,16 +36,15 @@ public class Direksiyon : MonoBehaviour{
     public virtual void Update (){
         print(direksiyonEgim);
         if(direksiyonTutuluyor) {
-            var parmakKonum = new Vector2();
-            parmakKonum = Input.mousePosition;
+            Vector2 parmakKonum = Input.mousePosition;
             var parmakEgim = Vector2.Angle(Vector2.up, (parmakKonum - direksiyonMerkez));
-            if(!(Vector2.Distance(parmakKonum, direksiyonMerkez) <= 20)) {
-                if(!(parmakKonum.x <= direksiyonMerkez.x)) direksiyonEgim = direksiyonEgim - (parmakEgim - direksiyonEskiEgim);
+            if(Vector2.Distance(parmakKonum, direksiyonMerkez) > 20) {
+                if(parmakKonum.x > direksiyonMerkez.x) direksiyonEgim = direksiyonEgim - (parmakEgim - direksiyonEskiEgim);
                 else direksiyonEgim = direksiyonEgim + (parmakEgim - direksiyonEskiEgim);
             }
-            if(!(direksiyonEgim <= maksimumDonusAcisi)) direksiyonEgim = maksimumDonusAcisi;
+            if(direksiyonEgim > maksimumDonusAcisi) direksiyonEgim = maksimumDonusAcisi;
             else {
-                if(!(direksiyonEgim >= -maksimumDonusAcisi)) direksiyonEgim = -maksimumDonusAcisi;
+                if(direksiyonEgim < -maksimumDonusAcisi) direksiyonEgim = -maksimumDonusAcisi;
             }
             direksiyonEskiEgim = parmakEgim;
             if(Input.GetMouseButtonUp(0)) direksiyonTutuluyor = false;
@@ -59,9 +58,9 @@ public class Direksiyon : MonoBehaviour{
             }
             if(!Mathf.Approximately(0, direksiyonEgim)) {
                 var eklenmeEgimi = direksiyonDuzelmeHizi * Time.deltaTime;
-                if(!(Mathf.Abs(eklenmeEgimi) <= Mathf.Abs(direksiyonEgim))) direksiyonEgim = 0;
+                if(Mathf.Abs(eklenmeEgimi) > Mathf.Abs(direksiyonEgim)) direksiyonEgim = 0;
                 else {
-                    if(!(direksiyonEgim <= 0)) direksiyonEgim = direksiyonEgim - eklenmeEgimi;
+                    if(direksiyonEgim > 0) direksiyonEgim = direksiyonEgim - eklenmeEgimi;
                     else direksiyonEgim = direksiyonEgim + eklenmeEgimi;
                 }
             }

@@ -25,11 +25,11 @@ public class DireksiyonAndroid : MonoBehaviour{
     private int parmakId = -1;
 
     public virtual void Start (){
-        if(!(Cozunurluk.genislik >= 1000)) direksiyonEbat = 275;
+        if(Cozunurluk.genislik < 1000) direksiyonEbat = 275;
         else {
-            if(!(Cozunurluk.genislik <= 1000) && !(Cozunurluk.genislik >= 1300)) direksiyonEbat = 350;
+            if(Cozunurluk.genislik > 1000 && Cozunurluk.genislik < 1300) direksiyonEbat = 350;
             else {
-                if(!(Cozunurluk.genislik <= 1300)) direksiyonEbat = 550;
+                if(Cozunurluk.genislik > 1300) direksiyonEbat = 550;
             }
         }
         direksiyonTutuluyor = false;
@@ -55,13 +55,13 @@ public class DireksiyonAndroid : MonoBehaviour{
                 }
             }
             parmakEgim = Vector2.Angle(Vector2.up, (parmakKonum - direksiyonMerkez));
-            if(!(Vector2.Distance(parmakKonum, direksiyonMerkez) <= 20)) {
-                if(!(parmakKonum.x <= direksiyonMerkez.x)) direksiyonEgim = direksiyonEgim - (parmakEgim - direksiyonEskiEgim);
+            if(Vector2.Distance(parmakKonum, direksiyonMerkez) > 20) {
+                if(parmakKonum.x > direksiyonMerkez.x) direksiyonEgim = direksiyonEgim - (parmakEgim - direksiyonEskiEgim);
                 else direksiyonEgim = direksiyonEgim + (parmakEgim - direksiyonEskiEgim);
             }
-            if(!(direksiyonEgim <= maksimumDonusAcisi)) direksiyonEgim = maksimumDonusAcisi;
+            if(direksiyonEgim > maksimumDonusAcisi) direksiyonEgim = maksimumDonusAcisi;
             else {
-                if(!(direksiyonEgim >= -maksimumDonusAcisi)) direksiyonEgim = -maksimumDonusAcisi;
+                if(direksiyonEgim < -maksimumDonusAcisi) direksiyonEgim = -maksimumDonusAcisi;
             }
             direksiyonEskiEgim = parmakEgim;
         }
@@ -77,9 +77,9 @@ public class DireksiyonAndroid : MonoBehaviour{
             }
             if(!Mathf.Approximately(0, direksiyonEgim)) {
                 eklenmeEgimi = direksiyonDuzelmeHizi * Time.deltaTime;
-                if(!(Mathf.Abs(eklenmeEgimi) <= Mathf.Abs(direksiyonEgim))) direksiyonEgim = 0;
+                if(Mathf.Abs(eklenmeEgimi) > Mathf.Abs(direksiyonEgim)) direksiyonEgim = 0;
                 else {
-                    if(!(direksiyonEgim <= 0)) direksiyonEgim = direksiyonEgim - eklenmeEgimi;
+                    if(direksiyonEgim > 0) direksiyonEgim = direksiyonEgim - eklenmeEgimi;
                     else direksiyonEgim = direksiyonEgim + eklenmeEgimi;
                 }
             }
