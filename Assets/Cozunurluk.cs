@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
-[System.Serializable]
 public class Cozunurluk : MonoBehaviour{
-    [System.NonSerialized]
     public static float genislik;
 
     public virtual void Start (){

@@ -1,5 +1,4 @@
 using UnityEngine;
-[System.Serializable]
 public class DireksiyonAndroid : MonoBehaviour{
     public float maksimumDonusAcisi = 500;
 
@@ -11,7 +10,6 @@ public class DireksiyonAndroid : MonoBehaviour{
 
     public Texture2D direksiyonTexture;
 
-    [System.NonSerialized]
     public static float direksiyonEgim;
 
     private bool direksiyonTutuluyor;

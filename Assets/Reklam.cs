@@ -1,5 +1,4 @@
 using UnityEngine;
-[System.Serializable]
 public class Reklam : MonoBehaviour{
     public virtual void Start (){
         if(PlayerPrefs.GetInt("reklam") == 9) panel.gameObject.SetActive(false);
