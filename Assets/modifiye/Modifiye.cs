@@ -291,7 +291,7 @@ public class Modifiye : MonoBehaviour {
 	}
 
 	private void menu(){
-		TweenPosition.Begin(garajKapisi, 3f, new Vector3(0f, 0f, 0f));
+		TweenPosition.Begin(garajKapisi, 3f, Vector3.zero);
 		StartCoroutine(MenuyeDonus(3f));
 	}
 
