@@ -3,9 +3,9 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The jobs, through the example's scenes as the start joins them; each test has its own saved PlayerPrefs.
-public class JobTests : IDisposable {
-    public JobTests() { PlayerPrefs.path = Path.GetTempFileName(); File.Delete(PlayerPrefs.path); }
+// What the game does, through the example's scenes as the start joins them; each test has its own saved PlayerPrefs.
+public class GameTests : IDisposable {
+    public GameTests() { PlayerPrefs.path = Path.GetTempFileName(); File.Delete(PlayerPrefs.path); }
     public void Dispose() { File.Delete(PlayerPrefs.path); }
 
     static Scene Run(Scene scene, params string[] lines) {
