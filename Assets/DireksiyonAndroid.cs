@@ -43,8 +43,6 @@ public class DireksiyonAndroid : MonoBehaviour{
     public virtual void Update (){
         print(direksiyonEgim);
         var parmakKonum = new Vector2();
-        float parmakEgim;
-        float eklenmeEgimi;
         if(direksiyonTutuluyor) {
             foreach(var dokunus in Input.touches) {
                 if(dokunus.fingerId == parmakId) {
@@ -52,7 +50,7 @@ public class DireksiyonAndroid : MonoBehaviour{
                     if(dokunus.phase == TouchPhase.Ended || dokunus.phase == TouchPhase.Canceled) direksiyonTutuluyor = false;
                 }
             }
-            parmakEgim = Vector2.Angle(Vector2.up, (parmakKonum - direksiyonMerkez));
+            var parmakEgim = Vector2.Angle(Vector2.up, (parmakKonum - direksiyonMerkez));
             if(Vector2.Distance(parmakKonum, direksiyonMerkez) > 20) {
                 if(parmakKonum.x > direksiyonMerkez.x) direksiyonEgim = direksiyonEgim - (parmakEgim - direksiyonEskiEgim);
                 else direksiyonEgim = direksiyonEgim + (parmakEgim - direksiyonEskiEgim);
@@ -74,7 +72,7 @@ public class DireksiyonAndroid : MonoBehaviour{
                 }
             }
             if(!Mathf.Approximately(0, direksiyonEgim)) {
-                eklenmeEgimi = direksiyonDuzelmeHizi * Time.deltaTime;
+                var eklenmeEgimi = direksiyonDuzelmeHizi * Time.deltaTime;
                 if(Mathf.Abs(eklenmeEgimi) > Mathf.Abs(direksiyonEgim)) direksiyonEgim = 0;
                 else {
                     if(direksiyonEgim > 0) direksiyonEgim = direksiyonEgim - eklenmeEgimi;
